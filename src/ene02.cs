@@ -111,19 +111,18 @@ public class ene02 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The helper object is rotated cumulatively by i*(360/bunkatu), so the angles add up (0, 40,
-	/// 120, ... for 9) rather than spacing evenly; integer division also truncates 360/24 to 15.
-	/// The helper GameObject is left in the scene.
+	/// The helper object turns by 360/bunkatu before each ball, so the ring is evenly spread (40
+	/// degrees apart for 9, 15 for 24); the helper is removed once the ring is fired.
 	/// </summary>
 	protected void shot2(int bunkatu){
 		GameObject _go = new GameObject ();
 		for (int i=0; i<bunkatu; i++) {
-			_go.transform.RotateAround(Vector3.up, i * (360/bunkatu));
+			_go.transform.RotateAround(Vector3.up, 360/bunkatu);
 			Vector3 _shotDir = _go.transform.forward;
 			_shotDir.Normalize();
 			shot1(_shotDir);
 		}
-		
+		Destroy(_go);
 	}
 	
 	protected void shot1(){

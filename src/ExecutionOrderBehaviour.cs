@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the weapon scripts.
+/// </summary>
+public class ExecutionOrderBehaviour : MonoBehaviour {
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: float helpers.
+namespace UnityEngine {
+	public class Mathf {
+		public static float Clamp01 (float value) {
+			return value < 0 ? 0 : value > 1 ? 1 : value;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: the screen's size and the cursor.
+namespace UnityEngine {
+	public class Screen {
+		public static int width = 800;
+		public static int height = 600;
+		public static bool lockCursor;
+		public static bool showCursor = true;
+	}
+}
