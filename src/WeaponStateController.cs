@@ -13,8 +13,6 @@ public class WeaponStateController : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(Time.deltaTime == 0){return;}//Pause中は撃たない
-		
 		_shotWait -= Time.deltaTime;
 		if(Input.GetMouseButton(0) && _shotWait <= 0){
 			_shotWait = my_shotTime;
