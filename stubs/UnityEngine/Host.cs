@@ -96,8 +96,10 @@ namespace UnityEngine {
 					// Start goes to the behaviours not yet started, every other call to the started ones.
 					if (b == null || !b.enabled || !go.active || b._started != (name != "Start")) continue;
 					b._started = true;
-					GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
-					GUI.color = Color.white;
+					if (name == "OnGUI") {
+						GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
+						GUI.color = Color.white;
+					}
 					IEnumerator routine = call(b, name, null) as IEnumerator;
 					if (routine != null) b.StartCoroutine(routine);
 				}
