@@ -149,8 +149,8 @@ public class MyMenuController : MonoBehaviour {
 	/// <param name="pause">Time係数。</param>
 	IEnumerator Pause (bool pause)
 	{
-		// Pausing records only the Animation and AudioSource components enabled at that moment, so
-		// resuming turns back on just those.
+		// Pausing records only the Animation components enabled and the AudioSource components
+		// playing at that moment, so resuming turns back on just those.
 		Time.timeScale = pause ? 0 : 1;
 		
 		if (my_LockCursor)
@@ -182,7 +182,7 @@ public class MyMenuController : MonoBehaviour {
 			{
 				if (source != null)
 				{
-					if (source.enabled)
+					if (source.enabled && source.isPlaying)
 					{
 						audioSourceComponents.Add(source);
 						source.Pause();

@@ -111,13 +111,14 @@ public class ene02 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The helper object turns by 360/bunkatu before each ball, so the ring is evenly spread (40
-	/// degrees apart for 9, 15 for 24); the helper is removed once the ring is fired.
+	/// The helper object turns by 360/bunkatu degrees before each ball (in radians, as this overload
+	/// takes), so the ring is evenly spread (40 degrees apart for 9, 15 for 24); the helper is
+	/// removed once the ring is fired.
 	/// </summary>
 	protected void shot2(int bunkatu){
 		GameObject _go = new GameObject ();
 		for (int i=0; i<bunkatu; i++) {
-			_go.transform.RotateAround(Vector3.up, 360/bunkatu);
+			_go.transform.RotateAround(Vector3.up, 360/bunkatu * Mathf.Deg2Rad);
 			Vector3 _shotDir = _go.transform.forward;
 			_shotDir.Normalize();
 			shot1(_shotDir);

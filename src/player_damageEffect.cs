@@ -16,7 +16,10 @@ public class player_damageEffect : MonoBehaviour {
 	}
 	
 	void Update () {
-	
+		// At 0.3 per second, a 0.2 flash fades out in about 0.67 seconds; this runs once a frame,
+		// while OnGUI runs more than once.
+		alpha += fadeDir * fadeSpeed * Time.deltaTime;	
+		alpha = Mathf.Clamp01(alpha);	
 	}
 
 	/// <summary>
@@ -37,10 +40,6 @@ public class player_damageEffect : MonoBehaviour {
 		if(alpha <= 0.0f){
 			return;
 		}
-		
-		// At 0.3 per second, a 0.2 flash fades out in about 0.67 seconds.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;	
-		alpha = Mathf.Clamp01(alpha);	
 		
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);	
 

@@ -22,6 +22,7 @@ public class stage_tests {
 		Assert.Equal(1, AudioListener.volume);
 		Animation anim = boss().animation;
 		AudioSource music = GameObject.Find("BGM").audio;
+		AudioSource idle = boss().AddComponent<AudioSource>();
 		Host.press("escape");
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(anim.enabled);
@@ -34,6 +35,7 @@ public class stage_tests {
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(anim.enabled);
 		Assert.True(music.isPlaying);
+		Assert.False(idle.isPlaying);
 		Assert.True(Screen.lockCursor);
 		
 		Host.click(82, 544);

@@ -42,10 +42,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Turns by angle degrees about a world axis through the object.
+		/// Turns by angle radians about a world axis through the object, as the old overload does.
 		/// </summary>
 		public void RotateAround (Vector3 axis, float angle) {
-			rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+			rotation = Quaternion.AngleAxis(angle / Mathf.Deg2Rad, axis) * rotation;
 		}
 	}
 }
