@@ -109,15 +109,13 @@ public class GameData  {
 	/// </summary>
 	public static void deleteGameData(int ino){
 		Debug.Log("deleteGameData");
-		int i = ino;
-		
-		PlayerPrefs.DeleteKey("newdata"+i.ToString());
-		PlayerPrefs.DeleteKey("saveTime"+i.ToString() );
-		PlayerPrefs.DeleteKey("hp"+i.ToString());
-		PlayerPrefs.DeleteKey("gold"+i.ToString());
-		PlayerPrefs.DeleteKey("clear"+i.ToString());
-		PlayerPrefs.DeleteKey("bukiPower"+i.ToString());
-		PlayerPrefs.DeleteKey("bukiSpeed"+i.ToString());
+		PlayerPrefs.DeleteKey("newdata"+ino.ToString());
+		PlayerPrefs.DeleteKey("saveTime"+ino.ToString() );
+		PlayerPrefs.DeleteKey("hp"+ino.ToString());
+		PlayerPrefs.DeleteKey("gold"+ino.ToString());
+		PlayerPrefs.DeleteKey("clear"+ino.ToString());
+		PlayerPrefs.DeleteKey("bukiPower"+ino.ToString());
+		PlayerPrefs.DeleteKey("bukiSpeed"+ino.ToString());
 		loadGameData();
 	}
 	/// <summary>
@@ -127,7 +125,7 @@ public class GameData  {
 	private static void updateSaveDataContents(){
 		ArrayList ar =new ArrayList();
 		
-		for(int i=0;i<3;i++){
+		for(int i=0;i<save_data.Length;i++){
 			if(getSaveData(i).newdata==1){
 				ar.Add("DATA0"+i+"\n"+getSaveData(i).saveTime);
 			}else{

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -104,17 +102,17 @@ public class MyMenuController : MonoBehaviour {
 		
 		//戻るボタン
 		if(GUI.Button (new Rect (32, 520, 101, 49), string.Empty)){
-			StartCoroutine(Pause(false));;
+			StartCoroutine(Pause(false));
 		}
 		
 		//ゲームに戻る
 		if(GUI.Button (new Rect (402, 448, 279, 48), string.Empty)){
-			Application.LoadLevel("scene_mapselect");;
+			Application.LoadLevel("scene_mapselect");
 		}
 		
 		//保存して終了
 		if(GUI.Button (new Rect (402, 517, 279, 48), string.Empty)){
-			GameData.saveGameData();;
+			GameData.saveGameData();
 			Application.Quit();
 		}
 		
@@ -134,10 +132,7 @@ public class MyMenuController : MonoBehaviour {
 		s2.alignment = TextAnchor.MiddleRight;
 		s2.margin = new RectOffset(4,4,4,4);
 		
-		Rect re = new Rect(32, 455, 224, 32);
-		
-		SAVE_DATA sd = GameData.getActiveData();
-		GUI.Label (re, sd.gold.ToString()+"GS",s2);
+		GUI.Label (new Rect(32, 455, 224, 32), GameData.getActiveData().gold.ToString()+"GS",s2);
 
 		
 	}	

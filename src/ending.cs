@@ -45,8 +45,7 @@ public class ending : MonoBehaviour {
 			_alpha +=Time.deltaTime/3.0f;
 			if(_alpha>=1.0f){
 				_alpha=1.0f;
-				var a=GameObject.Find("Plane_uzu");
-				Destroy(a);
+				Destroy(GameObject.Find("Plane_uzu"));
 				_state += 1;
 				break;
 			}

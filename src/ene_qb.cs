@@ -53,8 +53,7 @@ public class ene_qb : ene04 {
 		// Spawns while three or fewer tagged minions exist, so the count can reach four; prefabs
 		// 0..2 rotate via _initEneCount.
 		if(_gos.Length <= _outside_one_bullet_limit){
-			GameObject _go = null;
-			_go = Instantiate (_Prefab_ene [_initEneCount], transform.position, Quaternion.identity) as GameObject;
+			GameObject _go = Instantiate (_Prefab_ene [_initEneCount], transform.position, Quaternion.identity) as GameObject;
 			_go.GetComponent<HealthController>().maxHealth = 10.0f;
 			// Tag drives the population count in the next spawn check.
 			_go.tag = "bosu_out_ene";
@@ -69,9 +68,8 @@ public class ene_qb : ene04 {
 	
 		
 		if(_gos2.Length <= _outside_two_bullet_limit){
-			GameObject _go2 = null;
 			// Second minion group always uses index 3, so _Prefab_ene needs at least four entries.
-			_go2 = Instantiate (_Prefab_ene [3], transform.position, Quaternion.identity) as GameObject;
+			GameObject _go2 = Instantiate (_Prefab_ene [3], transform.position, Quaternion.identity) as GameObject;
 			_go2.GetComponent<HealthController>().maxHealth = 10.0f;
 			_go2.tag = "bosu_out_ene_2";
 		}

@@ -74,9 +74,7 @@ public class gui_mapselect : MonoBehaviour {
 	    _style.normal.background = texWhite;
 	    _style.alignment = TextAnchor.LowerRight;
 	    _style.margin = new RectOffset(4,4,4,4);
-	   	Rect _rectAA = new Rect (32, 455, 224, 32);
-		SAVE_DATA _ad = GameData.getActiveData ();
-	    GUI.Label (_rectAA, _ad.gold.ToString () +"GS", _style);
+	    GUI.Label (new Rect (32, 455, 224, 32), GameData.getActiveData ().gold.ToString () +"GS", _style);
 	}
 	
 	private void setup_GUI_matrix (){

@@ -32,10 +32,9 @@ public class homuraPointerAndSelectStage : MonoBehaviour {
 
 			if (Physics.Raycast(mouseRay, out hit, 1000))
 			{   
-				int stageNum;
 				// The clicked collider must sit on a child of the map point, because id is read
 				// from the parent.
-				stageNum = hit.transform.parent.gameObject.GetComponent<state_mappoint>().id;
+				int stageNum = hit.transform.parent.gameObject.GetComponent<state_mappoint>().id;
 
 				// Id 10 opens the shop whatever the progress; other ids load only when already
 				// unlocked.

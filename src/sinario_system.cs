@@ -78,6 +78,6 @@ public class sinario_system : MonoBehaviour {
 			GUI.matrix = Matrix4x4.TRS(
 				Vector3.zero,
 				Quaternion.identity,
-				new Vector3((float)Screen.width / 800f, (float)Screen.height / 600f, 1f));
+				new Vector3(Screen.width / 800f, Screen.height / 600f, 1f));
 		}
 }
