@@ -83,14 +83,14 @@ public class MyMenuController : MonoBehaviour {
 				
 			}
 		}else{
-			OnGUI_stata();
+			OnGUI_pause();
 		}
 
 	}//OnGUI
 	/// <summary>
 	/// Screenにポーズ画面のUIを設定する
 	/// </summary>
-	void OnGUI_stata ()
+	void OnGUI_pause ()
 	{
 		
 		
@@ -127,12 +127,12 @@ public class MyMenuController : MonoBehaviour {
 		}
 		
 		//所持金表示
-		GUIStyle s2 = new GUIStyle();
-        s2.normal.background = texWhite;
-		s2.alignment = TextAnchor.MiddleRight;
-		s2.margin = new RectOffset(4,4,4,4);
+		GUIStyle style_gold = new GUIStyle();
+        style_gold.normal.background = texWhite;
+		style_gold.alignment = TextAnchor.MiddleRight;
+		style_gold.margin = new RectOffset(4,4,4,4);
 		
-		GUI.Label (new Rect(32, 455, 224, 32), GameData.getActiveData().gold.ToString()+"GS",s2);
+		GUI.Label (new Rect(32, 455, 224, 32), GameData.getActiveData().gold.ToString()+"GS",style_gold);
 
 		
 	}	

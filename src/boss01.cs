@@ -22,8 +22,8 @@ public class boss01 : ene02 {
 		if(_initene04Time>5 ){
 			GameObject[] _ene04 = GameObject.FindGameObjectsWithTag("bosu_out_ene");
 			if(_ene04.Length<MAX_SUB_ENEMY){
-			GameObject gameObject = (GameObject)Instantiate(_Prefab_ene04, transform.position, Quaternion.identity);
-			gameObject.tag="bosu_out_ene";
+			GameObject _subEnemy = (GameObject)Instantiate(_Prefab_ene04, transform.position, Quaternion.identity);
+			_subEnemy.tag="bosu_out_ene";
 			}else{
 				_initene04Time=0;
 			}

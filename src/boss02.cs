@@ -22,18 +22,18 @@ public class boss02 : ene02 {
 		if(_initEneTime>2 ){
 			GameObject[] _enemys = GameObject.FindGameObjectsWithTag("bosu_out_ene");
 			if(_enemys.Length<=_maxCreateEne05){
-				GameObject gameObject =null;
+				GameObject _subEnemy =null;
 			
 			// Cycles through prefabs 00, 01 and 02 in turn.
 			switch(_initEneCount){
 				case 0:
-					 gameObject = (GameObject)Instantiate(_Prefab_ene05_00, transform.position, Quaternion.identity);
+					 _subEnemy = (GameObject)Instantiate(_Prefab_ene05_00, transform.position, Quaternion.identity);
 					break;
 				case 1:
-					 gameObject = (GameObject)Instantiate(_Prefab_ene05_01, transform.position, Quaternion.identity);
+					 _subEnemy = (GameObject)Instantiate(_Prefab_ene05_01, transform.position, Quaternion.identity);
 					break;
 				case 2:
-					gameObject = (GameObject)Instantiate(_Prefab_ene05_02, transform.position, Quaternion.identity);
+					_subEnemy = (GameObject)Instantiate(_Prefab_ene05_02, transform.position, Quaternion.identity);
 					break;
 			}
 				_initEneCount++;
@@ -41,7 +41,7 @@ public class boss02 : ene02 {
 					_initEneCount =0;
 				}
 			// The tag puts the new minion in the count that the cap checks.
-			gameObject.tag="bosu_out_ene";
+			_subEnemy.tag="bosu_out_ene";
 			}else{
 				_initEneTime=0;
 			}

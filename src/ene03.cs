@@ -21,13 +21,13 @@ public class ene03 : ene02 {
 			
 			if(_moveTime > 2.0f){
 				_moveTime = 0.0f;
-				Vector3 _tram = new Vector3(Random.value, Random.value, Random.value);
-				_tram.Normalize();
+				Vector3 _push = new Vector3(Random.value, Random.value, Random.value);
+				_push.Normalize();
 				// Components of the normalized vector lie in 0..1, so subtracting 0.5 gives pushes
 				// in both directions.
-				_tram -= Vector3.one * 0.5f;
+				_push -= Vector3.one * 0.5f;
 				
-				rigidbody.AddForce(_tram * 500);
+				rigidbody.AddForce(_push * 500);
 			}
 		}
 		

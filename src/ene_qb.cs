@@ -48,26 +48,26 @@ public class ene_qb : ene04 {
 	
 	private void create_enemy(){
 		
-		int _outside_one_bullet_limit = 3;
+		int _outside_one_ene_limit = 3;
 		GameObject[] _gos = GameObject.FindGameObjectsWithTag ("bosu_out_ene");
 		// Spawns while three or fewer tagged minions exist, so the count can reach four; prefabs
 		// 0..2 rotate via _initEneCount.
-		if(_gos.Length <= _outside_one_bullet_limit){
+		if(_gos.Length <= _outside_one_ene_limit){
 			GameObject _go = Instantiate (_Prefab_ene [_initEneCount], transform.position, Quaternion.identity) as GameObject;
 			_go.GetComponent<HealthController>().maxHealth = 10.0f;
 			// Tag drives the population count in the next spawn check.
 			_go.tag = "bosu_out_ene";
 			_initEneCount++;
-			if(_initEneCount >= _outside_one_bullet_limit){
+			if(_initEneCount >= _outside_one_ene_limit){
 				_initEneCount = 0; 
 			}
 		}
 		
-		int _outside_two_bullet_limit = 3;
+		int _outside_two_ene_limit = 3;
 		GameObject[] _gos2 = GameObject.FindGameObjectsWithTag ("bosu_out_ene_2");
 	
 		
-		if(_gos2.Length <= _outside_two_bullet_limit){
+		if(_gos2.Length <= _outside_two_ene_limit){
 			// Second minion group always uses index 3, so _Prefab_ene needs at least four entries.
 			GameObject _go2 = Instantiate (_Prefab_ene [3], transform.position, Quaternion.identity) as GameObject;
 			_go2.GetComponent<HealthController>().maxHealth = 10.0f;

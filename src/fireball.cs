@@ -11,7 +11,7 @@ public class fireball : MonoBehaviour {
 	Vector3 _vstartPos;
 	private float shotAddY = 1;
 	public float _destroyDist = 100;
-	private float _vdestoryDist = -1;
+	private float _vdestroyDist = -1;
 	
 	private void Start () {
 		
@@ -29,10 +29,10 @@ public class fireball : MonoBehaviour {
         // Obstacle distance is measured once at launch; objects moving into the path later are not
         // detected.
         if( Physics.Raycast( ray, out raycastHit, _destroyDist, mask ) ){
-			_vdestoryDist = raycastHit.distance;
+			_vdestroyDist = raycastHit.distance;
 			
 		}else{
-			_vdestoryDist = -1;
+			_vdestroyDist = -1;
 		}
 	}
 	
@@ -53,8 +53,8 @@ public class fireball : MonoBehaviour {
 		float _dist2 = Vector3.Distance (transform.position, _vstartPos);
 		if(_dist2 > _destroyDist){
 			Destroy(gameObject);
-		}else if(_vdestoryDist > 0){
-			if(_dist2 > _vdestoryDist){
+		}else if(_vdestroyDist > 0){
+			if(_dist2 > _vdestroyDist){
 				Destroy(gameObject);
 			}
 		}

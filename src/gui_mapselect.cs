@@ -37,15 +37,15 @@ public class gui_mapselect : MonoBehaviour {
     public void OnGUI() {
         if (_ShowState == true) {
 			setup_GUI_matrix();
-            OnGUI_stata();
+            OnGUI_pause();
         }
     }
     
-	private void OnGUI_stata() {
+	private void OnGUI_pause() {
 		
-		 GUIStyle _gusi = new GUIStyle();
-         _gusi.normal.background = backdrop;
-         GUI.Label (new Rect(0, 0, 800, 600), string.Empty, _gusi);
+		 GUIStyle _styleBackdrop = new GUIStyle();
+         _styleBackdrop.normal.background = backdrop;
+         GUI.Label (new Rect(0, 0, 800, 600), string.Empty, _styleBackdrop);
 		
 		if (GUI.Button (new Rect(32, 520, 101, 49), string.Empty)) {
 			_ShowState = false;

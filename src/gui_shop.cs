@@ -28,9 +28,9 @@ public class gui_shop : MonoBehaviour {
 	
 	private void OnGUI() {
 		setup_GUI_matrix();
-		GUIStyle _gusi = new GUIStyle();
-        _gusi.normal.background = backdrop;
-        GUI.Label (new Rect(0, 0, 800, 600), string.Empty, _gusi);
+		GUIStyle _styleBackdrop = new GUIStyle();
+        _styleBackdrop.normal.background = backdrop;
+        GUI.Label (new Rect(0, 0, 800, 600), string.Empty, _styleBackdrop);
 		
 		
 		if (GUI.Button (new Rect(32, 520, 101, 49), string.Empty)) {
