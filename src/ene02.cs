@@ -157,7 +157,7 @@ public class ene02 : MonoBehaviour {
 		
 		if(_HealthController.health <= 0){
 			// Loot drop must run before Destroy so receivers on this object still exist.
-			transform.gameObject.transform.SendMessage ("OnDropItem");
+			transform.SendMessage ("OnDropItem");
 			Detonator _det = Instantiate(_Detonator, transform.position, Quaternion.identity) as Detonator;
 			Destroy(_det.gameObject, _det.destroyTime);
 			

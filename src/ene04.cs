@@ -117,7 +117,7 @@ public class ene04 : MonoBehaviour {
 	protected void OnHit (RayAndHit rayAndHit){
 		_EnemyProgressbar.healthController = _HealthController;
 		if(_HealthController.health <= 0){
-			transform.gameObject.transform.SendMessage ("OnDropItem");
+			transform.SendMessage ("OnDropItem");
 			Detonator _det = Instantiate(_Detonator, transform.position, Quaternion.identity) as Detonator;
 			Destroy(_det.gameObject, _det.destroyTime);
 			Destroy(gameObject);

@@ -97,7 +97,7 @@ public class ene_qb : ene04 {
 		_EnemyProgressbar.healthController = _HealthController;
 		
 		if(_HealthController.health <= 0){
-			transform.gameObject.transform.SendMessage ("OnDropItem");
+			transform.SendMessage ("OnDropItem");
 			Detonator _det = Instantiate(_Detonator, transform.position, Quaternion.identity) as Detonator;
 			Destroy(_det.gameObject, _det.destroyTime);
 			

@@ -26,7 +26,7 @@ public class gui_load : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0, 0, 800, 600),  _texTips);
 		
 		// -1 as the selected value means a slot index is returned only on the frame it is clicked.
-		int _selectSlot = GUI.SelectionGrid (new Rect (250, 225, 300, 150), -1, GameData.getGUIContents (), GameData.getGUIContents ().Length);
+		int _selectSlot = GUI.SelectionGrid (new Rect (250, 225, SIZE_W, SIZE_H), -1, GameData.getGUIContents (), GameData.getGUIContents ().Length);
 		if (_selectSlot > -1) {
 			// Ctrl+click deletes the slot instead of loading it.
 			if (Input.GetKey (KeyCode.LeftControl) || Input.GetKey (KeyCode.RightControl)) {
