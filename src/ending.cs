@@ -79,10 +79,10 @@ public class ending : MonoBehaviour {
 			fade_out();
 			break;		
 		case 4://黒テクスチャー
-			screen_Blackt();
+			screen_Black();
 			break;
 		case 5://次のシーンにはなしかける。
-			screen_Blackt();
+			screen_Black();
 			break;
 		default:
 			break;
@@ -127,7 +127,7 @@ public class ending : MonoBehaviour {
 		GUI.depth =-1000;
 		GUI.DrawTexture (new Rect (0, 0, 800, 600),_tex[1]);
 	}
-	void screen_Blackt(){
+	void screen_Black(){
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1.0f);
 		//背景
 		GUI.depth =-1000;

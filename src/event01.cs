@@ -35,12 +35,12 @@ public class event01 : MonoBehaviour {
 		yield return null;
 	}
 	
-	private bool _fastHit = true;
+	private bool _firstHit = true;
 	private void OnTriggerEnter(Collider other) {
 		// One-shot: later entries are ignored.
-		if(_fastHit == true){
+		if(_firstHit == true){
 			if(other.gameObject.name == "Prefab_homura"){
-				_fastHit = false;
+				_firstHit = false;
 				_showBossName = true;
 				_alpha = 0;
 				GameObject.Find("BGM").GetComponent<bgm>().playBGM (1);

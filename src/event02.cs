@@ -31,12 +31,12 @@ public class event02 : MonoBehaviour {
 	}
 	
 	public GameObject _Prefab_boss;
-	private bool _fastHit = true;
+	private bool _firstHit = true;
 	private void OnTriggerEnter(Collider other) {
 		// Only the first entry spawns the boss, so re-entering cannot duplicate it.
-		if(_fastHit == true){
+		if(_firstHit == true){
 			if(other.gameObject.name == "Prefab_homura"){
-				_fastHit = false;
+				_firstHit = false;
 				_showBossName = true;
 				_alpha = 0;
 				GameObject.Find("BGM").GetComponent<bgm>().playBGM (1);

@@ -19,7 +19,7 @@ public class homuraPointerAndSelectStage : MonoBehaviour {
 		if(Time.timeScale == 0.0f){
 			return;
 		}
-		setPostion_blackFire();
+		setPosition_blackFire();
 
 
 		Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -50,7 +50,7 @@ public class homuraPointerAndSelectStage : MonoBehaviour {
 	
 	}
 
-	void setPostion_blackFire(){
+	void setPosition_blackFire(){
 
 		int nextStage = GameData.getActiveData().nextStage;
 		// Past stage 4 the marker stays on map point 4.
