@@ -16,7 +16,7 @@ public class ene01 : ene03 {
 		if(_HealthController.health<=0){
 			//アイテムを落とす。１ｕｐキノコ
 			
-			gameObject.transform.SendMessage("OnDropItem");
+			transform.SendMessage("OnDropItem");
 
 			//爆発
 			Detonator detonator = (Detonator)Instantiate(this._Detonator, transform.position, Quaternion.identity);
